@@ -4,20 +4,20 @@ using UnityEngine;
 // The engine's part: loads the scene that Controller expects and runs its frames.
 public class Scene
 {
-    readonly Controller c = new GameObject().AddComponent<Controller>();
+    readonly Controller ball = new GameObject().AddComponent<Controller>();
     readonly GameObject ground = new("_ground"), barrier = new();
     readonly Collider basket = new GameObject("_basket").AddComponent<Collider>();
     readonly ParticleSystem cloud = Particles("_cloud");
 
     public Scene()
     {
-        c.gameObject.AddComponent<Rigidbody>();
-        c.cloudParticle = cloud.gameObject;
-        c.basket = basket.gameObject;
-        c.basketObstacle = barrier;
-        c.confetti_1 = Particles();
-        c.confetti_2 = Particles();
-        c.confetti_3 = Particles();
+        ball.gameObject.AddComponent<Rigidbody>();
+        ball.cloudParticle = cloud.gameObject;
+        ball.basket = basket.gameObject;
+        ball.basketObstacle = barrier;
+        ball.confetti_1 = Particles();
+        ball.confetti_2 = Particles();
+        ball.confetti_3 = Particles();
         Time.deltaTime = 0.1f;
         Send("Start");
     }
@@ -26,7 +26,7 @@ public class Scene
 
     // found by name, as the engine does
     void Send(string name, params object[] args) =>
-        typeof(Controller).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, args);
+        typeof(Controller).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ball, args);
 
     // runs one frame and returns the status
     public string Frame(string words)
@@ -43,8 +43,8 @@ public class Scene
         if (w.Contains("basket"))
             Send("OnTriggerEnter", basket);
         Send("Update");
-        return $"ball at {c.transform.position} moving {c.GetComponent<Rigidbody>().velocity}, cloud at {cloud.transform.position} {cloud.isPlaying}, "
-            + $"barrier {barrier.activeSelf}, confetti {c.confetti_1.isPlaying && c.confetti_2.isPlaying && c.confetti_3.isPlaying}";
+        return $"ball at {ball.transform.position} moving {ball.GetComponent<Rigidbody>().velocity}, cloud at {cloud.transform.position} {cloud.isPlaying}, "
+            + $"barrier {barrier.activeSelf}, confetti {ball.confetti_1.isPlaying && ball.confetti_2.isPlaying && ball.confetti_3.isPlaying}";
     }
 
     static void Main(string[] args)
